@@ -41,7 +41,7 @@ namespace RalleRa.Transcoder
         /// Each read makes a fresh static JNI call; the returned local reference is handed to
         /// GetObject, which takes ownership and may return a cached peer for the same Java object.
         /// </summary>
-        public static MediaTranscoder Instance {
+        public static unsafe MediaTranscoder Instance {
             [Register ("getInstance", "()Lnet/selrovio/androidtranscoder/MediaTranscoder;", "GetGetInstanceHandler")]
             get {
                 const string __id = "getInstance.()Lnet/selrovio/androidtranscoder/MediaTranscoder;";
@@ -413,7 +413,7 @@ namespace RalleRa.Transcoder
                     id_onTranscodeFailed_Ljava_lang_Exception_ = JNIEnv.GetMethodID (class_ref, "onTranscodeFailed", "(Ljava/lang/Exception;)V");
                 JValue* __args = stackalloc JValue [1];
                 // A null exception is sent to Java as a null reference rather than failing here.
-                __args [0] = new JValue (exception == null ? IntPtr.Zero : ((global::Java.Lang.Object) exception).Handle);
+                __args [0] = new JValue (exception == null ? IntPtr.Zero : ((global::Java.Lang.Throwable) exception).Handle);
                 JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_onTranscodeFailed_Ljava_lang_Exception_, __args);
             }
 
