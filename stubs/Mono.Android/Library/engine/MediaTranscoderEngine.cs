@@ -1,7 +1,6 @@
 // Java-side replacement for the bound library's net.selrovio.androidtranscoder.engine.MediaTranscoderEngine:
 // transcodes synchronously from the data source to outputPath through QueuedMuxer, a track
 // transcoder for the first video and the first audio track, and the strategy's output formats.
-using System;
 using System.Threading;
 using Android.Media;
 using Java.Interop;
