@@ -118,7 +118,7 @@ namespace Android.Runtime {
 		{
 			fixed (JValue* parms = constructorParameters) {
 				object[] args = Jvm.Arguments (signature, parms);
-				Jvm.Enter (() => { Jvm.Construct (instance, signature, args); return null; });
+				Jvm.Construct (instance, signature, args);
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace Java.Interop {
 		public unsafe void FinishCreateInstance (string constructorSignature, IJavaObject self, JniArgumentValue* parameters)
 		{
 			object[] args = Jvm.Arguments (constructorSignature, (JValue*) parameters);
-			Jvm.Enter (() => { Jvm.Construct (self.Handle, constructorSignature, args); return null; });
+			Jvm.Construct (self.Handle, constructorSignature, args);
 		}
 
 		unsafe object Invoke (string encodedMember, IJavaObject self, JniArgumentValue* parameters)
@@ -90,7 +90,7 @@ namespace Java.Interop {
 			int dot = encodedMember.IndexOf ('.');
 			string signature = encodedMember.Substring (dot + 1);
 			object[] args = Jvm.Arguments (signature, (JValue*) parameters);
-			return new JniObjectReference (Jvm.Handle (Jvm.Enter (() => Jvm.CallStatic (name, encodedMember.Substring (0, dot), signature, args))));
+			return new JniObjectReference (Jvm.Handle (Jvm.CallStatic (name, encodedMember.Substring (0, dot), signature, args)));
 		}
 
 		public JniObjectReference GetObjectValue (string encodedMember) =>

@@ -197,7 +197,7 @@ namespace Java.Interop {
 		}
 
 		internal static object CallStatic (string className, string name, string signature, object[] args) =>
-			Invoke (Find (FindType (className).GetMethods (BindingFlags.Static | BindingFlags.Public), name, signature), null, args);
+			Enter (() => Invoke (Find (FindType (className).GetMethods (BindingFlags.Static | BindingFlags.Public), name, signature), null, args));
 
 		// As JNI's AllocObject: the constructor runs later, in Construct.
 		internal static IntPtr Allocate (string className) => Handle (RuntimeHelpers.GetUninitializedObject (FindType (className)));
@@ -205,7 +205,7 @@ namespace Java.Interop {
 		internal static void Construct (IntPtr handle, string signature, object[] args)
 		{
 			object target = Target (handle);
-			Invoke (Find (target.GetType ().GetConstructors (), ".ctor", signature), target, args);
+			Enter (() => Invoke (Find (target.GetType ().GetConstructors (), ".ctor", signature), target, args));
 		}
 
 		internal static unsafe object[] Arguments (string signature, JValue* args) =>
