@@ -7,9 +7,8 @@ using Java.Interop;
 namespace RalleRa.Transcoder.Engine
 {
 	/// <summary>
-	/// Managed peer for the Java QueuedMuxer. The enclosing notes say it queues samples until the
-	/// output format is known and then notifies the listener; all of that logic is on the Java
-	/// side.
+	/// Managed peer for the Java QueuedMuxer, which queues samples until the output format is
+	/// known and then notifies the listener; all of that logic is on the Java side.
 	/// </summary>
 	[global::Android.Runtime.Register ("net/selrovio/androidtranscoder/engine/QueuedMuxer", DoNotGenerateAcw=true)]
 	public class QueuedMuxer : global::Java.Lang.Object {
